@@ -67,7 +67,7 @@ public class MainMenuScript : GSSNetworkHandlerDelegate {
 	public void playButton(){
 
 		playButtonSound.SetActive(true);
-		Application.LoadLevel ("levelSelecetion");
+		Application.LoadLevel ("LevelSelection");
 	}
 	
 	public void rateUsButton(){
