@@ -54,6 +54,7 @@ namespace GssAdSdk {
 		}
 
 		internal void Call() {
+			Debug.Log("ad: GSS network call failed: no ad server");
 			handlerDelegate.NetworkCallFailure("no ad server");
 		}
 	}
