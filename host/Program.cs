@@ -51,7 +51,7 @@ public static class Program {
 			if (Found(w[1], out GameObject animated)) animated.animation.Play(w[2]);
 			break;
 		case "wait":
-			for (int i = (int)(Number(w[1]) * Engine.FramesPerSecond); i > 0; i--) Engine.Frame();
+			for (int i = (int)System.Math.Round(Number(w[1]) * Engine.FramesPerSecond); i > 0; i--) Engine.Frame();
 			break;
 		case "show":
 			GameObject o = Engine.All.FirstOrDefault(x => x.name == w[1]);
@@ -78,7 +78,9 @@ public static class Program {
 	}
 
 	static string Show(GameObject o) {
-		string s = o.name + (o.activeInHierarchy ? " active" : " inactive") + " at " + o.transform.position;
+		string s = o.name + (o.activeInHierarchy ? " active" : " inactive") + " at " + o.transform.position + " turned " + o.transform.eulerAngles;
+		Camera camera = o.GetComponent<Camera>();
+		if (camera != null) s += camera.enabled ? " camera on" : " camera off";
 		TextMesh text = o.GetComponent<TextMesh>();
 		if (text != null) s += " text " + text.text;
 		SpriteRenderer sprite = o.GetComponent<SpriteRenderer>();

@@ -126,7 +126,7 @@ public static class Scenes {
 			"TimeText", Obj("TimeText").AddComponent<TextMesh>(), "NoDeerDied", Obj("NoDeerDied").AddComponent<TextMesh>(),
 			"DeerDied", KillsToWin, "TargetTime", LevelTime);
 
-		GameObject deer = Animal("Deer", new Vector3(0, 0, 40), 2, "idle", 1f, "run", 1f, "death", 2f);
+		GameObject deer = Animal("Deer", new Vector3(0, 0, 40), 2, "idle", 5f, "run", 1f, "death", 2f);
 		DeerBahaviour deerScript = deer.AddComponent<DeerBahaviour>();
 		deerScript.mNavMeshAgent = deer.AddComponent<NavMeshAgent>();
 		deerScript.mNavMeshAgent.speed = 8;
@@ -138,7 +138,7 @@ public static class Scenes {
 		Link(deerScript, hud);
 		Link(deerScript, "DeerHunt", Obj("DeerHunt").transform);
 
-		GameObject crocodile = Animal("Crocodile", new Vector3(100, 0, 0), 3, "swim", 1f, "biteHigh", 1f, "death", 2f);
+		GameObject crocodile = Animal("Crocodile", new Vector3(100, 0, 0), 3, "swim", 1f, "biteHigh", 0.5f, "death", 2f);
 		crocodile.AddComponent<NavMeshAgent>();
 		Link(crocodile.AddComponent<CrocodileBehaviour>(), hud);
 		Link(crocodile.GetComponent<CrocodileBehaviour>(), "EnemyHuntPos", player.transform, "Red", Obj("CrocodileRed", crocodile), "Black", Obj("CrocodileBlack", crocodile));
