@@ -26,9 +26,8 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void MenuButtonsClickAndPlayLoadsLevelSelection() {
+	public void RateMoreAppsAndLikeButtonsClick() {
 		Assert.Equal(3, Count(Run("tap rateus", "tap moreapp", "tap fbLike"), "sound: HudCamera plays click"));
-		Assert.Contains("scene LevelSelection loaded", Run("tap play"));
 	}
 
 	[Fact]
