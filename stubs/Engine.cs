@@ -73,14 +73,15 @@ namespace UnityEngine {
 			nextFrame = new List<Action>();
 			foreach (Action a in now) a();
 			Triggers();
-			foreach (MonoBehaviour b in Scripts()) {
+			List<MonoBehaviour> scripts = Scripts();
+			foreach (MonoBehaviour b in scripts) {
 				if (!b.started) {
 					Wake(b);
 					b.started = true;
 					Send(b, "Start");
 				}
 			}
-			foreach (MonoBehaviour b in Scripts()) {
+			foreach (MonoBehaviour b in scripts) {
 				if (b.started && b.enabled && b.gameObject.activeInHierarchy) Send(b, "Update");
 			}
 			foreach (Timer t in timers.ToArray()) {
