@@ -140,15 +140,17 @@ public static class Scenes {
 
 		GameObject crocodile = Animal("Crocodile", new Vector3(100, 0, 0), 3, "swim", 1f, "biteHigh", 0.5f, "death", 2f);
 		crocodile.AddComponent<NavMeshAgent>();
-		Link(crocodile.AddComponent<CrocodileBehaviour>(), hud);
-		Link(crocodile.GetComponent<CrocodileBehaviour>(), "EnemyHuntPos", player.transform, "Red", Obj("CrocodileRed", crocodile), "Black", Obj("CrocodileBlack", crocodile));
+		CrocodileBehaviour crocodileScript = crocodile.AddComponent<CrocodileBehaviour>();
+		Link(crocodileScript, hud);
+		Link(crocodileScript, "EnemyHuntPos", player.transform, "Red", Obj("CrocodileRed", crocodile), "Black", Obj("CrocodileBlack", crocodile));
 
 		Link(Animal("Elephant", new Vector3(-100, 0, 0), 3, "idle", 1f, "TuskComboAttack", 2f, "death", 2f).AddComponent<ElephantBehavior>(), hud);
 		Link(Animal("StatueElephant", new Vector3(0, 0, -100), 3, "idle", 1f, "TuskComboAttack", 2f, "death", 2f).AddComponent<ElephantBehavior1>(), hud);
 		GameObject elephant = Animal("ChasingElephant", new Vector3(-100, 0, 100), 3, "idle", 1f, "run", 1f, "attack", 2f, "death", 2f);
 		elephant.AddComponent<NavMeshAgent>();
-		Link(elephant.AddComponent<ElephantMovement>(), hud);
-		Link(elephant.GetComponent<ElephantMovement>(), "EnemyHuntPos", player.transform, "Red", Obj("ChasingElephantRed", elephant), "Black", Obj("ChasingElephantBlack", elephant));
+		ElephantMovement elephantScript = elephant.AddComponent<ElephantMovement>();
+		Link(elephantScript, hud);
+		Link(elephantScript, "EnemyHuntPos", player.transform, "Red", Obj("ChasingElephantRed", elephant), "Black", Obj("ChasingElephantBlack", elephant));
 
 		Obj("AdScript").AddComponent<AdScript>();
 		Obj("MyScreenShotScript").AddComponent<MyScreenShotScript>();
