@@ -41,7 +41,7 @@ public class CrocodileBehaviour : MonoBehaviour
 		{
 				float distance =  Vector3.Distance (Source.transform.position, gameObject.transform.position);
 				// isDeerRun is recomputed every frame, so the chase stops once Source is 50 or
-				// more units away.
+				// more units away, or once the crocodile dies.
 				if (distance < 50f) {
 						isDeerRun = true;
 
@@ -67,7 +67,7 @@ public class CrocodileBehaviour : MonoBehaviour
 						
 				}
 			
-		if (isDeerRun) {
+		if (isDeerRun && !DeathTrue) {
 						GetComponent<NavMeshAgent> ().destination = EnemyHuntPos.position;
 				}
 				// isDeerDeath is cleared at once, so one attack clip costs health only once until
@@ -178,11 +178,11 @@ public class CrocodileBehaviour : MonoBehaviour
 		}
 	
 	/// <summary>
-	/// This runs before the first yield, in the same call that set isDeathAppear true.
+	/// isDeathAppear stays true while Source's attack clip plays.
 	/// </summary>
 	IEnumerator Normalizing() {
-		StaticVariables.isDeathAppear = false;
 		yield return new WaitForSeconds(Source.animation["attack"].length);
+		StaticVariables.isDeathAppear = false;
 		Time.timeScale = 1;
 		SideCamera.SetActive (false);
 		MainCamera.SetActive (true);

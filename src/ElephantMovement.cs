@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Elephant that chases EnemyHuntPos once Source comes within 20 units. isDeerRun is never cleared,
-/// so the chase then continues.
+/// so the chase then continues until the elephant dies.
 /// </summary>
 public class ElephantMovement : MonoBehaviour
 {
@@ -69,7 +69,7 @@ public class ElephantMovement : MonoBehaviour
 						noidle=false;
 				}
 			
-		if (isDeerRun) {
+		if (isDeerRun && !DeathTrue) {
 						GetComponent<NavMeshAgent> ().destination = EnemyHuntPos.position;
 						if(!nowalk)
 						gameObject.animation.Play("run");
@@ -175,8 +175,8 @@ public class ElephantMovement : MonoBehaviour
 		}
 	
 	IEnumerator Normalizing() {
-		StaticVariables.isDeathAppear = false;
 		yield return new WaitForSeconds(Source.animation["attack"].length);
+		StaticVariables.isDeathAppear = false;
 		Time.timeScale = 1;
 		SideCamera.SetActive (false);
 		MainCamera.SetActive (true);

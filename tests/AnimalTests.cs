@@ -64,8 +64,10 @@ public class AnimalTests : GameTest {
 		Assert.Contains("sound: HudCamera plays sound12", Run("wait 5", "play Player attack", "wait 0.2"));
 		Assert.Equal(0, Bar("CrocodileRed"));
 		Assert.Equal(1, StaticVariables.NoofAnimalsDied);
+		Assert.True(StaticVariables.isDeathAppear);
 		Run("wait 2");
 		Assert.True(Gone("Crocodile"));
+		Assert.False(StaticVariables.isDeathAppear);
 	}
 
 	[Fact]
@@ -118,8 +120,11 @@ public class AnimalTests : GameTest {
 			Run("play Player attack", "wait 3.1");
 			Assert.Equal(bar, Bar("ChasingElephantRed"), 3);
 		}
-		Assert.Contains("sound: HudCamera plays sound12", Run("play Player attack", "wait 3.1"));
+		Assert.Contains("sound: HudCamera plays sound12", Run("play Player attack", "wait 0.5"));
 		Assert.False(Find("ChasingElephantRed").activeSelf);
 		Assert.Equal(1, StaticVariables.NoofAnimalsDied);
+		Assert.True(StaticVariables.isDeathAppear);
+		Run("wait 1");
+		Assert.False(StaticVariables.isDeathAppear);
 	}
 }
