@@ -35,7 +35,7 @@ public class ElephantBehavior : MonoBehaviour
 				float distance =  Vector3.Distance (Source.transform.position, gameObject.transform.position);
 				// Damage is keyed to attackNail, while Normalizing waits for the length of
 				// Source's attack clip.
-				if (Source.animation.IsPlaying ("attackNail") && isDeerDeath) {
+				if (Source.animation.IsPlaying ("attackNail") && isDeerDeath && Health>0) {
 					isDeerDeath=false;
 					Health=Health-25;
 					
@@ -50,10 +50,11 @@ public class ElephantBehavior : MonoBehaviour
 					
 				}
 				
-				// TuskComboAttack is replayed every frame within 8 units, and LookTo turns toward
-				// Source over 2 seconds.
+				// TuskComboAttack is replayed every frame within 8 units until death, and LookTo turns
+				// toward Source over 2 seconds.
 				if(distance <8f){
 				iTween.LookTo(gameObject,Source.transform.position,2);
+				if(Health>0)
 				gameObject.animation.Play("TuskComboAttack");
 				
 				}

@@ -38,12 +38,12 @@ public class ElephantBehavior1 : MonoBehaviour
 			
 				
 				float distance =  Vector3.Distance (Source.transform.position, gameObject.transform.position);
-				if (Source.animation.IsPlaying ("attackNail") && isDeerDeath) {
+				if (Source.animation.IsPlaying ("attackNail") && isDeerDeath && !DeathTrue) {
 					isDeerDeath=false;
 					Health=Health-25;
 					
-					// Once set, DeathTrue blocks further combo playback and keeps OnTriggerExit
-					// from switching back to idle.
+					// Once set, DeathTrue blocks further strikes and combo playback and keeps
+					// OnTriggerExit from switching back to idle.
 					if(Health<=0){
 					DeathTrue=true;   
                                         gameObject.animation.Play("death");

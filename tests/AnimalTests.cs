@@ -83,6 +83,8 @@ public class AnimalTests : GameTest {
 		}
 		Assert.Equal(1, StaticVariables.NoofAnimalsDied);
 		Assert.False(Gone("Blood(Clone)"));
+		Run("move Player -95 0 0", "wait 0.5");
+		Assert.False(Find("Elephant").animation.IsPlaying("TuskComboAttack"));
 		Run("wait 3");
 		Assert.True(Gone("Elephant"));
 	}
