@@ -15,10 +15,6 @@ public class MainMenuScript : GSSNetworkHandlerDelegate {
 	// Use this for initialization
 	void Start () 
 	{
-		if (Input.GetKeyDown (KeyCode.Escape)) {
-			Application.Quit();
-		}
-		
 		#region OLD AND DEACTIVATED BUT UNTOUHCABLE SDK INITIALIZE AND BANNER LOAD
 		// The config and network call run only until the SDK reports itself initialized, so
 		// re-entering the menu skips them. The screen is also kept from sleeping.
@@ -61,6 +57,9 @@ public class MainMenuScript : GSSNetworkHandlerDelegate {
 	// Update is called once per frame
 	void Update () 
 	{
+		if (Input.GetKeyDown (KeyCode.Escape)) {
+			Application.Quit();
+		}
 	}
 	
 	#region UI CLick Listners
