@@ -172,7 +172,7 @@ public class MainScript : MonoBehaviour {
 		// The countdown runs only with no overlay up and outside the run animation. It is clamped
 		// at 0 so the display never goes negative.
 		if(ObjSuccess.activeInHierarchy==false && PauseObject.activeInHierarchy==false && Objective.activeInHierarchy==false 
-		   && !Player.animation.IsPlaying("run")){
+		   && Skip.activeInHierarchy==false && !Player.animation.IsPlaying("run")){
 			if(TimePause==false){
 				TargetTime=TargetTime - Time.deltaTime;
 			}
