@@ -38,10 +38,6 @@ namespace GssAdSdk {
 		}
 	}
 
-	/// <summary>The same SDK under the name AdScript uses.</summary>
-	public class MelrovikAds : TenlogixAds {
-	}
-
 	public static class AdNetworkID_Android {
 		public static string PACKAGE_NAME;
 	}
