@@ -76,11 +76,9 @@ public class CrocodileBehaviour : MonoBehaviour
 					isDeerDeath=false;
 	                                   Health=Health-50f;
 					
-						float HealthAddapt= Health;
-							
-								// Worked example: health 50 gives a bar scale of 0.5, and health 0
-								// gives 0.
-								HealthAddapt=HealthAddapt/100.0f;
+						// Worked example: health 50 gives a bar scale of 0.5, and health 0
+						// gives 0.
+						float HealthAddapt= Health/100.0f;
 				if(HealthAddapt<0){
 					Red.SetActive(false);
 				

@@ -81,9 +81,7 @@ public class ElephantMovement : MonoBehaviour
 	                                   // which kills.
 	                                   Health=Health-30f;
 					
-						float HealthAddapt= Health;
-							
-								HealthAddapt=HealthAddapt/100.0f;
+						float HealthAddapt= Health/100.0f;
 				// Worked example: on the fourth hit the scale is -0.2, so the bar is hidden before
 				// it is scaled.
 				if(HealthAddapt<0){

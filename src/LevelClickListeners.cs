@@ -61,7 +61,6 @@ using UnityEngine.Advertisements;
 
 
 		GameObject buttonContainer_dark = GameObject.Find("DarkButtons");
-		int unLockedLevels = PlayerPrefs.GetInt("UnlockedLevels");
 		
 		GameObject buttonContainer = GameObject.Find("BrightButtons");
 		for (int i=0; i<buttonContainer.transform.childCount; i++) {
@@ -69,18 +68,15 @@ using UnityEngine.Advertisements;
 			buttonContainer.transform.GetChild (i).GetComponent<DialogButton> ().TouchDown_Click_Event += LevelClickListener;
 			buttonContainer.transform.GetChild (i).GetComponent<DialogButton> ().TouchUp_Click_Event += LevelUpClickListener;
 		}
-		// Dark child j covers level j+1, so hiding the first unLockedLevels children reveals the
+		// Dark child j covers level j+1, so hiding the first UnlockedLevels children reveals the
 		// unlocked buttons. DarkButtons needs at least that many children.
-		for (int j=0; j<unLockedLevels; j++ ) {
+		for (int j=0; j<UnlockedLevels; j++ ) {
 			buttonContainer_dark.transform.GetChild(j).gameObject.SetActive(false);
 		}
 		
 	}
 	
 	private void AddClickListerToButton(GameObject button) {
-	
-		int UnlockedLevels = PlayerPrefs.GetInt ("UnlockedLevels");
-
 	}
 	
 	private void LevelClickListener(GameObject sender){

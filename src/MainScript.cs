@@ -178,8 +178,7 @@ public class MainScript : MonoBehaviour {
 			}
 			
 			if(TargetTime<0){TargetTime=0;}
-			string s=ToHoursMinutesSeconds(TargetTime);
-			TimeText.text=s.ToString();
+			TimeText.text=ToHoursMinutesSeconds(TargetTime);
 		}
 	}
 	
@@ -224,16 +223,7 @@ public class MainScript : MonoBehaviour {
 	/// </summary>
 	string ToHoursMinutesSeconds (float seconds) {
 		float f_rem = seconds % 60;
-		float ms = f_rem * 1000;
-		ms %= 100;
-		
-		int s_int = (int)seconds;
-		int minutes = s_int / 60;
-		int hours = minutes / 60;
-		
-		string formatted = " ";
-		
-		formatted = ":";
+		int minutes = (int)seconds / 60;
 		
 		return ToDualDigit(minutes) + ":" + ToDualDigit((int)f_rem);
 	}
@@ -243,16 +233,7 @@ public class MainScript : MonoBehaviour {
 	/// </summary>
 	string ToMinutesSeconds (float seconds) {
 		float f_rem = seconds % 60;
-		float ms = f_rem * 1000;
-		ms %= 100;
-		
-		int s_int = (int)seconds;
-		int minutes = s_int / 60;
-		int hours = minutes / 60;
-		
-		string formatted = " ";
-		
-		formatted = ":";
+		int minutes = (int)seconds / 60;
 		
 		if (ToDualDigit((int)f_rem).Equals("00"))
 			return ToDualDigit(minutes) + " Mintues";

@@ -80,7 +80,6 @@ public class PauseMenuButtons : MonoBehaviour {
 		// first.
 		Time.timeScale = 1;
 		StaticVariables.game_Pause = false;
-		int soundVal = PlayerPrefs.GetInt ("sound");
 		GssAdSdk.TenlogixAds.getInterestitial ("Admob", "pictureZone");
 			PauseObj.SetActive(false);
 		Controls.SetActive(true);
