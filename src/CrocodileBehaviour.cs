@@ -17,8 +17,8 @@ public class CrocodileBehaviour : MonoBehaviour
 		public GameObject Controls;
 		public GameObject AttackButton;
 		public GameObject Bars;
-		private bool isDeerDeath;
-		private bool isDeerRun;
+		private bool canBeStruck;
+		private bool isChasing;
 		private bool DeathTrue;
 		private AudioListenerScript mAudioScript;
 		private bool oneTimeAttack=true;
@@ -40,13 +40,13 @@ public class CrocodileBehaviour : MonoBehaviour
 		void Update ()
 		{
 				float distance =  Vector3.Distance (Source.transform.position, gameObject.transform.position);
-				// isDeerRun is recomputed every frame, so the chase stops once Source is 50 or
+				// isChasing is recomputed every frame, so the chase stops once Source is 50 or
 				// more units away, or once the crocodile dies.
 				if (distance < 50f) {
-						isDeerRun = true;
+						isChasing = true;
 
 				} else {
-						isDeerRun = false;
+						isChasing = false;
 				}
 				if(distance <= 10f && isBite){
 						isBite=false;
@@ -67,13 +67,13 @@ public class CrocodileBehaviour : MonoBehaviour
 						
 				}
 			
-		if (isDeerRun && !DeathTrue) {
+		if (isChasing && !DeathTrue) {
 						GetComponent<NavMeshAgent> ().destination = EnemyHuntPos.position;
 				}
-				// isDeerDeath is cleared at once, so one attack clip costs health only once until
+				// canBeStruck is cleared at once, so one attack clip costs health only once until
 				// a trigger event sets it again.
-				if (Source.animation.IsPlaying ("attack") && isDeerDeath) {
-					isDeerDeath=false;
+				if (Source.animation.IsPlaying ("attack") && canBeStruck) {
+					canBeStruck=false;
 	                                   Health=Health-50f;
 					
 						// Worked example: health 50 gives a bar scale of 0.5, and health 0
@@ -123,7 +123,7 @@ public class CrocodileBehaviour : MonoBehaviour
 		
 				if (other.collider.tag == "Player") {
 
-                                   isDeerDeath=true;
+                                   canBeStruck=true;
 				
 				
 				}
@@ -134,7 +134,7 @@ public class CrocodileBehaviour : MonoBehaviour
 		void OnTriggerStay(Collider other){
 			if (other.collider.tag == "Player" && oneTimeAttack) {
 				oneTimeAttack=false;
-				isDeerDeath=true;
+				canBeStruck=true;
 				Invoke("AgainAttack",5f);
 			}
 		}
@@ -145,7 +145,7 @@ public class CrocodileBehaviour : MonoBehaviour
 		void OnTriggerExit(Collider other){
 		
 				if (other.collider.tag == "Player") {
-                                   isDeerDeath=false;
+                                   canBeStruck=false;
 					
                                        	gameObject.animation.Play ("swim");	
 				

@@ -21,7 +21,7 @@ public class DeerBahaviour : MonoBehaviour
 
 		public NavMeshAgent mNavMeshAgent;
 		
-		private bool isDeerDeath;
+		private bool canBeStruck;
 		private bool oneIndex;
 		private bool isNavMesh;
 		public bool isDeerRun;	
@@ -71,9 +71,9 @@ public class DeerBahaviour : MonoBehaviour
 						isDeerRun = false;
 				}
 
-				if (Source.animation.IsPlaying ("attack") && isDeerDeath) {
+				if (Source.animation.IsPlaying ("attack") && canBeStruck) {
 						print ("Come here");
-						isDeerDeath = false;
+						canBeStruck = false;
 						// The deer is moved to DeerHunt before its agent is disabled.
 						gameObject.transform.position = DeerHunt.transform.position;
 						gameObject.GetComponent<NavMeshAgent>().acceleration = 0;
@@ -106,14 +106,14 @@ public class DeerBahaviour : MonoBehaviour
 			if (other.collider.tag == "Player") {
 
 				
-                isDeerDeath = true;
+                canBeStruck = true;
 			}
 		}
 		void OnTriggerExit (Collider other)
 		{
 	  
 				if (other.collider.tag == "Player") {
-                       isDeerDeath = false;
+                       canBeStruck = false;
 				}
 		}
 

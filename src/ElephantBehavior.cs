@@ -14,7 +14,7 @@ public class ElephantBehavior : MonoBehaviour
 		public GameObject AttackButton;
 		public GameObject Bars;
 
-		private bool isDeerDeath;
+		private bool canBeStruck;
 		int Health=100;
 
 		bool waitingHealth=true;
@@ -35,8 +35,8 @@ public class ElephantBehavior : MonoBehaviour
 				float distance =  Vector3.Distance (Source.transform.position, gameObject.transform.position);
 				// Damage is keyed to attackNail, while Normalizing waits for the length of
 				// Source's attack clip.
-				if (Source.animation.IsPlaying ("attackNail") && isDeerDeath && Health>0) {
-					isDeerDeath=false;
+				if (Source.animation.IsPlaying ("attackNail") && canBeStruck && Health>0) {
+					canBeStruck=false;
 					Health=Health-25;
 					
 						if(Health<=0){
@@ -76,7 +76,7 @@ public class ElephantBehavior : MonoBehaviour
 		{
 				if (other.collider.tag == "Player") {
 
-                                   isDeerDeath=true;
+                                   canBeStruck=true;
 				}
 		}
 		void OnTriggerExit (Collider other)
@@ -84,7 +84,7 @@ public class ElephantBehavior : MonoBehaviour
   
 				if (other.collider.tag == "Player"){
                                	  gameObject.animation.Play("idle");
-				   isDeerDeath=false;
+				   canBeStruck=false;
 				}
 		}
 		

@@ -15,7 +15,7 @@ public class ElephantBehavior1 : MonoBehaviour
 		public GameObject Bars;
 
 
-		private bool isDeerDeath;
+		private bool canBeStruck;
 		private bool DeathTrue;
 		private AudioListenerScript mAudioScript;
 
@@ -38,8 +38,8 @@ public class ElephantBehavior1 : MonoBehaviour
 			
 				
 				float distance =  Vector3.Distance (Source.transform.position, gameObject.transform.position);
-				if (Source.animation.IsPlaying ("attackNail") && isDeerDeath && !DeathTrue) {
-					isDeerDeath=false;
+				if (Source.animation.IsPlaying ("attackNail") && canBeStruck && !DeathTrue) {
+					canBeStruck=false;
 					Health=Health-25;
 					
 					// Once set, DeathTrue blocks further strikes and combo playback and keeps
@@ -76,7 +76,7 @@ public class ElephantBehavior1 : MonoBehaviour
 		{
 				if (other.collider.tag == "Player") {
 
-                                   isDeerDeath=true;
+                                   canBeStruck=true;
 				}
 		}
 		/// <summary>
@@ -85,7 +85,7 @@ public class ElephantBehavior1 : MonoBehaviour
 		void OnTriggerStay(Collider other){
 			if (other.collider.tag == "Player" && oneTimeAttack) {
 				oneTimeAttack=false;
-				isDeerDeath=true;
+				canBeStruck=true;
 				Invoke("AgainAttack",3f);	
 			}
 		}
@@ -100,7 +100,7 @@ public class ElephantBehavior1 : MonoBehaviour
 				// strike.
 				if (other.collider.tag == "Player" && !DeathTrue){
                                	  gameObject.animation.Play("idle");
-				   isDeerDeath=false;
+				   canBeStruck=false;
 				}
 	}
 		

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Elephant that chases EnemyHuntPos once Source comes within 20 units. isDeerRun is never cleared,
+/// Elephant that chases EnemyHuntPos once Source comes within 20 units. isChasing is never cleared,
 /// so the chase then continues until the elephant dies.
 /// </summary>
 public class ElephantMovement : MonoBehaviour
@@ -16,8 +16,8 @@ public class ElephantMovement : MonoBehaviour
 		public GameObject Controls;
 		public GameObject AttackButton;
 		public GameObject Bars;
-		private bool isDeerDeath;
-		private bool isDeerRun;
+		private bool canBeStruck;
+		private bool isChasing;
 		private bool DeathTrue;
 		private AudioListenerScript mAudioScript;
 
@@ -44,7 +44,7 @@ public class ElephantMovement : MonoBehaviour
 		{
 				float distance =  Vector3.Distance (Source.transform.position, gameObject.transform.position);
 				if (distance < 20f) {
-						isDeerRun = true;
+						isChasing = true;
 
 				}
 				// nowalk is never cleared, so after the first attack the run animation is no
@@ -69,14 +69,14 @@ public class ElephantMovement : MonoBehaviour
 						noidle=false;
 				}
 			
-		if (isDeerRun && !DeathTrue) {
+		if (isChasing && !DeathTrue) {
 						GetComponent<NavMeshAgent> ().destination = EnemyHuntPos.position;
 						if(!nowalk)
 						gameObject.animation.Play("run");
 						noidle=false;
 				}
-				if (Source.animation.IsPlaying ("attack") && isDeerDeath) {
-					isDeerDeath=false;
+				if (Source.animation.IsPlaying ("attack") && canBeStruck) {
+					canBeStruck=false;
 	                                   // 30 per hit: 100, 70, 40, 10, then -20 on the fourth hit,
 	                                   // which kills.
 	                                   Health=Health-30f;
@@ -129,7 +129,7 @@ public class ElephantMovement : MonoBehaviour
 		
 				if (other.collider.tag == "Player") {
 
-                                   isDeerDeath=true;
+                                   canBeStruck=true;
 				
 				
 				}
@@ -137,7 +137,7 @@ public class ElephantMovement : MonoBehaviour
 		void OnTriggerStay(Collider other){
 			if (other.collider.tag == "Player" && oneTimeAttack) {
 				oneTimeAttack=false;
-				isDeerDeath=true;
+				canBeStruck=true;
 				Invoke("AgainAttack",3f);
 			}
 		}
@@ -148,7 +148,7 @@ public class ElephantMovement : MonoBehaviour
 		void OnTriggerExit(Collider other){
 		
 				if (other.collider.tag == "Player" && !DeathTrue) {
-                                   isDeerDeath=false;
+                                   canBeStruck=false;
 				}
 		}
 

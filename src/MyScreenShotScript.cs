@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class MyScreenShotScript : MonoBehaviour {
-	int A;
+	int imageNumber;
 
 	void Start () 
 	{}
@@ -13,8 +13,8 @@ public class MyScreenShotScript : MonoBehaviour {
 		// each scene load.
 		if (Input.GetKeyDown ("f")) {
 						
-				Application.CaptureScreenshot("image"+A+".png",4);
-			A++;
+				Application.CaptureScreenshot("image"+imageNumber+".png",4);
+			imageNumber++;
 			}
 		
 	}
